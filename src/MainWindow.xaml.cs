@@ -108,6 +108,8 @@ namespace jDPIScaling
         }
         private void changeLanguage(string language)
         {
+            // Merged after the English strings, so its keys take their place.
+            App.Current.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("Lang/" + language + ".xaml", UriKind.Relative) });
         }
 
         
