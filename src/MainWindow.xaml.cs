@@ -31,6 +31,7 @@ namespace jDPIScaling
             {
                 this.Close();
                 App.Current.Shutdown();
+                return;
             }
             
             

@@ -31,6 +31,8 @@ namespace jDPIScaling.Tab_DPI
             }
             previewText.SetResourceReference(TextBlock.TextProperty, "Heading");
             PreviewWin = new Window { WindowStyle = WindowStyle.None, SizeToContent = SizeToContent.WidthAndHeight, Content = previewText };
+            // Alt+F4 only hides the preview, as a closed window cannot be shown again; the application's shutdown ignores the cancel.
+            PreviewWin.Closing += (s, e) => { e.Cancel = true; PreviewWin.Hide(); };
         }
 
         // The scale in percent that the desktop uses now.
