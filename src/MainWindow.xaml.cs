@@ -51,7 +51,7 @@ namespace jDPIScaling
                 }
             }
             
-            uxBackgroudGrid.MouseLeftButtonDown += uxMainGrid_MouseLeftButtonDown;
+            uxBackgroundGrid.MouseLeftButtonDown += uxBackgroundGrid_MouseLeftButtonDown;
             uxCloseButton.Click += uxCloseButton_Click;
             uxMinButton.Click += uxMinButton_Click;
 
@@ -76,7 +76,7 @@ namespace jDPIScaling
             SizeChange();
         }
 
-        private void uxMainGrid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void uxBackgroundGrid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             this.OnMouseLeftButtonDown(e);
             try
