@@ -120,16 +120,16 @@ namespace jDPIScaling
             double screenWidth;
             double screenHeight;
             double GlobalScreenWidth;
-            double GlobalScreenHeigh;
+            double GlobalScreenHeight;
             double ScaleX;
             double ScaleY;
 
             screenWidth = Screen.PrimaryScreen.Bounds.Width;
             screenHeight = Screen.PrimaryScreen.Bounds.Height;
             GlobalScreenWidth = SystemParameters.PrimaryScreenWidth;
-            GlobalScreenHeigh = SystemParameters.PrimaryScreenHeight;
+            GlobalScreenHeight = SystemParameters.PrimaryScreenHeight;
             ScaleX = screenWidth / GlobalScreenWidth;
-            ScaleY = screenHeight / GlobalScreenHeigh;
+            ScaleY = screenHeight / GlobalScreenHeight;
 
             // Physical pixels divided by WPF device-independent units gives the display scale, so
             // the window covers a fixed share of the screen's real pixels. Example: a 2880x1620
